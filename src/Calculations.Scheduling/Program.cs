@@ -1,0 +1,13 @@
+using SelraNia.Server.Data.Dashboard;
+
+namespace SelraNia.Calculations.Scheduling
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            CalculationsScheduler sch = new CalculationsScheduler();
+            sch.CalculationsSchedulerForView();
+        }
+    }
+}
