@@ -1,0 +1,7 @@
+namespace SelraNia.Server.Logic
+{
+    public static class PrincipalInfo
+    {
+        public static bool IsApplicationAdministrator { get; set; }
+    }
+}

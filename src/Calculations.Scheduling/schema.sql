@@ -1,0 +1,3 @@
+CREATE TABLE Views (ViewID BIGINT, DelegateID BIGINT, Days INT);
+CREATE TABLE Docs (DocID BIGINT, DocDate DATETIME);
+CREATE TABLE ABCalculationsQueue (DocID BIGINT, QueueDate DATETIME, Status INT);
