@@ -6,7 +6,6 @@ using SelraNia.Server.Logic;
 using NPoco;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 
 namespace SelraNia.Calculations.Scheduling

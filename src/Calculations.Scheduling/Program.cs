@@ -1,5 +1,3 @@
-using SelraNia.Server.Data.Dashboard;
-
 namespace SelraNia.Calculations.Scheduling
 {
     class Program
